@@ -150,7 +150,7 @@ public class CytarenSdk : MonoBehaviour {
     {
         AdRequest.Builder builder = new AdRequest.Builder();
         AdRequest request = builder.Build();
-        bannerAd.LoadAd(request);
+        bannerView.LoadAd(request);
 
     }
     public void HideBannerAd()
@@ -309,6 +309,7 @@ public class CytarenSdk : MonoBehaviour {
         if (Application.platform != RuntimePlatform.Android)
             return;
 		CreateInterstitialAd();
+		CreateBannerAd();
     }
 
     static bool IsVideoReady()

@@ -1,0 +1,14 @@
+public class UIAchievement : UIBase
+{
+    public static UIAchievement instance;
+
+    void Awake()
+    {
+        instance = this;
+    }
+
+    void OnDestroy()
+    {
+        instance = null;
+    }
+}

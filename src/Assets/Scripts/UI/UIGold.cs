@@ -1,0 +1,14 @@
+public class UIGold : UIBase
+{
+    public static UIGold instance;
+
+    void Awake()
+    {
+        instance = this;
+    }
+
+    void OnDestroy()
+    {
+        instance = null;
+    }
+}

@@ -1,0 +1,14 @@
+public class UIMoney : UIBase
+{
+    public static UIMoney instance;
+
+    void Awake()
+    {
+        instance = this;
+    }
+
+    void OnDestroy()
+    {
+        instance = null;
+    }
+}

@@ -1,0 +1,14 @@
+public class UIRate : UIBase
+{
+    public static UIRate instance;
+
+    void Awake()
+    {
+        instance = this;
+    }
+
+    void OnDestroy()
+    {
+        instance = null;
+    }
+}

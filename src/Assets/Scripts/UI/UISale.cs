@@ -1,0 +1,14 @@
+public class UISale : UIBase
+{
+    public static UISale instance;
+
+    void Awake()
+    {
+        instance = this;
+    }
+
+    void OnDestroy()
+    {
+        instance = null;
+    }
+}

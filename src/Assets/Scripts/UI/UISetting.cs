@@ -1,0 +1,14 @@
+public class UISetting : UIBase
+{
+    public static UISetting instance;
+
+    void Awake()
+    {
+        instance = this;
+    }
+
+    void OnDestroy()
+    {
+        instance = null;
+    }
+}

@@ -1,0 +1,7 @@
+/**
+ * The page the carousel shows
+ * */
+public class UISdkInterstitial
+{
+    public static int _index;
+}
