@@ -59,6 +59,7 @@ public class CytarenSdk : MonoBehaviour {
 
     public void OpenMoreGame()
     {
+        Application.OpenURL(pre_url + dev_name);
     }
 
     public void CloseMoreGame()
@@ -72,6 +73,7 @@ public class CytarenSdk : MonoBehaviour {
 
     public void CloseQuitGame()
     {
+        QuitGameNormal.Instance.UnShowUI();
     }
 
 	public static bool IsInitSuc = false;

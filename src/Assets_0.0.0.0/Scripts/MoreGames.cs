@@ -170,6 +170,7 @@ public class MoreGames : MonoBehaviour
             {
                 appName = currentActivityObject.Call<string>("getPackageName");
             }
+            Application.OpenURL(pre_url + appName);
         }
        
         private void SaveClickUrlIdx(int _idx)
@@ -190,11 +191,13 @@ public class MoreGames : MonoBehaviour
         public void ClickUrl(int _idx)
         {
             SaveClickUrlIdx(_idx);
+            Application.OpenURL(pre_url + moregame_url[_idx]);
         }
 
         public void ClickSpecialUrl(int _idx)
         {
             SaveClickUrlIdx(_idx);
+            Application.OpenURL(pre_url + moregame_url[_idx]);
         }
 
         //for more game

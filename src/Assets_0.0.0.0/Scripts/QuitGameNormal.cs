@@ -20,6 +20,7 @@ public class QuitGameNormal : MonoBehaviour
 	}
 
     public void ShowUI(){
+		quitgameObj.SetActive (true);
     }
 
     public void UnShowUI(){
@@ -45,10 +46,12 @@ public class QuitGameNormal : MonoBehaviour
 	
 	public void RateApp()
 	{
+		CytarenSdk.Instance.RateApp();
 	}
 	
 	public void MoreGame()
 	{
+		CytarenSdk.Instance.OpenMoreGame();
 	}
 
 	public void QuitGame()

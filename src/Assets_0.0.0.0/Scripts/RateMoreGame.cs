@@ -19,13 +19,16 @@ public class RateMoreGame : MonoBehaviour {
 
     public void RateUs()
     {
+        CytarenSdk.Instance.RateApp();
     }
 
     public void OpenMoreGame()
     {
+        CytarenSdk.Instance.OpenMoreGame();
     }
 
     public void OnQuit()
     {
+        QuitGameNormal.Instance.QuitGame();
     }
 }

@@ -107,6 +107,7 @@ public class UIControlInMainMenu : MonoBehaviour
 
     public void showAchievement()
     {
+        isShowAchievement = true;
         //hide curr ui
         if (UISelectMoto.instance != null)
         {
@@ -217,6 +218,7 @@ public class UIControlInMainMenu : MonoBehaviour
 
     public void showGold()
     {
+        isShowGold = true;
         //hide curr ui
         if (UISelectMoto.instance != null)
         {
@@ -320,6 +322,7 @@ public class UIControlInMainMenu : MonoBehaviour
 
     public void showMoney()
     {
+        isShowMoney = true;
         //hide curr ui
         if (UIGold.instance != null)
         {
