@@ -21,7 +21,7 @@ namespace UnityEngine.Advertisements
         // How the next ad ends; a test may set another.
         public static ShowResult result = ShowResult.Finished;
 
-        public static bool isInitialized { get; private set; }
+        public static bool isInitialized { get; internal set; }
 
         public static bool isShowing { get; internal set; }
 

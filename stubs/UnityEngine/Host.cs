@@ -70,6 +70,7 @@ namespace UnityEngine
             }
             nextFrame.Clear();
             PlayerPrefs.values.Clear();
+            Advertisement.isInitialized = false;
             Advertisement.isShowing = false;
             Advertisement.result = ShowResult.Finished;
             Application.platform = RuntimePlatform.Android;
