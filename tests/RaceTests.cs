@@ -49,8 +49,10 @@ public class RaceTests
 
         Program.Run("call GameController setState Complete");
         GameData.gold = 5;
+        Program.Run("call GameData setPlayerName Bob");
         Program.Run("key Escape");
         Assert.Equal(5, PlayerPrefs.GetInt("gold"));
+        Assert.Equal("Bob", PlayerPrefs.GetString("playerName"));
         Assert.Equal(GameState.QuickStart, GlobalData.gameState);
         Assert.NotNull(FakeLoading.instance);
 

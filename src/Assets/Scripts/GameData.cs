@@ -15,11 +15,13 @@ public static class GameData
 
     public static void setPlayerName(string name)
     {
+        playerName = name;
         PlayerPrefs.SetString("playerName", name);
     }
 
     public static void setHasCreateName(bool hasName)
     {
+        hasCreateName = hasName;
         PlayerPrefs.SetInt("hasCreateName", hasName ? 1 : 0);
     }
 
