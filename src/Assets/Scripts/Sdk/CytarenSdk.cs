@@ -433,7 +433,6 @@ public class CytarenSdk : MonoBehaviour {
 
     public string GetProductIdentifier(string id)
     {
-        string result = string.Empty;
         return id;
     }
 
@@ -536,7 +535,7 @@ public class CytarenSdk : MonoBehaviour {
     /// </summary>
     public static void ShowAd()
     {
-        ShowAd((string)null, null, null, null, null);
+        ShowAd(null, null, null, null, null);
     }
 
     /// <summary>
